@@ -13,7 +13,6 @@ using SERP.Framework.ApiUtils.Controllers;
 using Microsoft.Extensions.Logging;
 using SERP.Framework.Common.Extensions;
 using Newtonsoft.Json;
-using SERP.Dictionary.Entities.ViewModels;
 
 namespace SERP.Dictionary.Banks.Apis
 {
@@ -74,7 +73,7 @@ return result;
 /// The leading slash makes this route absolute, so it has no version prefix.
 /// </summary>
 [HttpGet("/countries/{countryCode}/banks")]
-[ProducesResponseType(typeof(ResponseObject<BankResponseModel>), StatusCodes.Status200OK)]
+[ProducesResponseType(typeof(ResponsePagination<BankResponseModel>), StatusCodes.Status200OK)]
 public async Task<IActionResult> GetAll(string countryCode, [FromQuery] int page = 1, [FromQuery] int size = 20, [FromQuery] string sort = "", [FromQuery] string filter = "{ }")
 {
 // Lay thông tin

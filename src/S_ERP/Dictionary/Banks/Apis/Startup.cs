@@ -1,9 +1,11 @@
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.OpenApi.Models;
+using SERP.Dictionary.Business;
 
 namespace S_ERP.Dictionary.Banks.Apis
 {
@@ -20,6 +22,10 @@ public IConfiguration Configuration { get; }
 public void ConfigureServices(IServiceCollection services)
 {
 services.AddControllers();
+// Calls without a version, as on /countries/{countryCode}/banks, take the default version.
+services.AddApiVersioning(o => o.AssumeDefaultVersionWhenUnspecified = true);
+services.AddDbContext<DictionaryDbContext>(o => o.UseSqlite(Configuration.GetConnectionString("Dictionary")));
+services.AddScoped<IBankRepository, BankRepository>();
 services.AddSwaggerGen(c =>
 {
 // The document name "v1" must match the segment in the JSON path given to the UI below.
@@ -28,8 +34,9 @@ c.SwaggerDoc("v1", new OpenApiInfo { Title = "S_ERP.Dictionary.Banks.Apis", Vers
 }
 
 // This method gets called by the runtime. Use this method to configure the HTTP request pipeline.
-public void Configure(IApplicationBuilder app, IWebHostEnvironment env)
+public void Configure(IApplicationBuilder app, IWebHostEnvironment env, DictionaryDbContext context)
 {
+context.Database.EnsureCreated();
 if (env.IsDevelopment())
 {
 app.UseDeveloperExceptionPage();

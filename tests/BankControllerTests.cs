@@ -6,7 +6,7 @@ namespace Banks.Tests
 {
 public class BankControllerTests
 {
-private const string User = "11111111-1111-1111-1111-111111111111";
+private const string Creator = "11111111-1111-1111-1111-111111111111";
 
 [Fact]
 public async Task ServesSwaggerInDevelopment()
@@ -117,11 +117,12 @@ Assert.Equal(500, (int)json["code"]);
 public async Task RecordsTheUserHeaderAsCreatorAndLastModifier()
 {
 using var api = new BankApi();
-await api.Create("VCB", "VN", User);
-await api.Send("PATCH", "v1.0/banks/VCB", new { name = "New" });
+await api.Create("VCB", "VN", Creator);
+var modifier = "22222222-2222-2222-2222-222222222222";
+await api.Send("PATCH", "v1.0/banks/VCB", new { name = "New" }, modifier);
 var json = await api.Send("GET", "v1.0/banks/VCB");
-Assert.Equal(User, (string)json["data"]["createdByUserId"]);
-Assert.Null(json["data"]["lastModifiedByUserId"]);
+Assert.Equal(Creator, (string)json["data"]["createdByUserId"]);
+Assert.Equal(modifier, (string)json["data"]["lastModifiedByUserId"]);
 }
 }
 }

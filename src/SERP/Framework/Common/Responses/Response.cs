@@ -1,8 +1,10 @@
+using Microsoft.AspNetCore.Http;
+
 namespace SERP.Framework.Common.Responses
 {
 public class Response
 {
-public int Code { get; set; } = 200;
+public int Code { get; set; } = StatusCodes.Status200OK;
 
 public string Message { get; set; } = "Success";
 }
